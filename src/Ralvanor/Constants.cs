@@ -18,6 +18,8 @@ namespace Ralvanor
         public const int DEMO_MODE = 23;        
         public const int NOTES_EMPTY_TEXT = 25;
         public const int SKIP_INTRO = 30; 
+        public const int DISABLED_HOTSPOTS = 31;
+        public const int MAP_HOTSPOTS = 32;
         
         public const string NOTES_DIR = "Notes/";
         public const string NOTES_FILE = "AnnaNotes";
