@@ -15,4 +15,15 @@ public static class Scene
         gameObject.transform.SetParent(parent?.transform);
         return gameObject.AddComponent<T>();
     }
+
+    /// <summary>
+    /// Runs frames until the given time: first one at the current time, then steps of the given length
+    /// </summary>
+    public static void runUntil(float time, float step = 0.05f)
+    {
+        for (float delta = 0; Time.time < time - step / 2; delta = step)
+        {
+            Engine.Frame(delta);
+        }
+    }
 }
