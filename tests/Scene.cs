@@ -17,11 +17,11 @@ public static class Scene
     }
 
     /// <summary>
-    /// Runs frames until the given time: first one at the current time, then steps of the given length
+    /// Runs frames until the given time: first one at the current time, then steps of 0.05 s
     /// </summary>
-    public static void runUntil(float time, float step = 0.05f)
+    public static void runUntil(float time)
     {
-        for (float delta = 0; Time.time < time - step / 2; delta = step)
+        for (float delta = 0; Time.time < time - 0.025f; delta = 0.05f)
         {
             Engine.Frame(delta);
         }

@@ -16,7 +16,7 @@ namespace UnityEngine
         /// </summary>
         public static void DontDestroyOnLoad(Object target)
         {
-            ((target as Component)?.gameObject ?? (GameObject)target).kept = true;
+            ((GameObject)target).kept = true;
         }
 
         /// <summary>
