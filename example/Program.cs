@@ -97,11 +97,13 @@ public static class Program
             if (Time.time >= 5f && Time.time < 5.01f)
             {
                 (KickStarter.playerInput.dragState, KickStarter.playerInput.mouseState) = (DragState.Inventory, MouseState.HeldDown);
-                KickStarter.playerInput.mousePosition = new Vector2(Screen.width * 0.75f, 300);
                 dragButton.OnPointerEnter(new PointerEventData());
             }
             KickStarter.playerInput.mousePosition.x = Time.time < 6f ? Screen.width * 0.75f : Screen.width * 0.25f;
-            KickStarter.playerInput.mouseState = Time.time < 6.9f ? KickStarter.playerInput.mouseState : MouseState.Normal;
+            if (Time.time >= 6.9f)
+            {
+                KickStarter.playerInput.mouseState = MouseState.Normal;
+            }
             // An Animator drives the shader value
             animator._value = Time.time % 1f;
             Engine.Frame(step);
