@@ -36,8 +36,8 @@ public class BackgroundScrolling : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// When disabled, moveVector keeps its last direction (zero if never enabled), so the
-		// object still moves unless it was never enabled.
+		// When disabled, moveVector is zero, so the object stands at its start position.
+		moveVector = Vector3.zero;
 		if (isEnabled)
 		{
 			if (direction == scrollingType.Right)

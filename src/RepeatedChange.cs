@@ -104,9 +104,9 @@ public class RepeatedChange : MonoBehaviour
 
 	private void moveTrain()
 	{
-		// The up move happens once inside the first 0.2 seconds after timeLapse; upDone stops it
-		// repeating every frame.
-		if (Time.time - oldTime >= timeLapse && Time.time - oldTime < timeLapse + 0.2f)
+		// The up move happens once inside the first 0.2 seconds after timeLapse, or on the first
+		// frame after timeLapse when a long frame crossed them; upDone stops it repeating every frame.
+		if (Time.time - oldTime >= timeLapse && (Time.time - oldTime < timeLapse + 0.2f || !upDone))
 		{
 			if (!upDone)
 			{

@@ -25,4 +25,9 @@ public class ShaderFloatAnimator : MonoBehaviour {
     void Update () {
         _material.SetFloat(_shaderVariableId, _value);
     }
+
+    void OnDestroy () {
+        // The material instance made at Start belongs to this object alone.
+        Destroy(_material);
+    }
 }

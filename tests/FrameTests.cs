@@ -36,6 +36,9 @@ public class FrameTests
         Assert.Equal(0f, still.transform.position.x);
         runUntil(4.5f);
         Assert.Equal(2f, sky.transform.position.x, 0.01f);
+        sky.isEnabled = false;
+        runUntil(5f);
+        Assert.Equal(1f, sky.transform.position.x);
     }
 
     [Fact]

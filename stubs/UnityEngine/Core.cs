@@ -20,6 +20,14 @@ namespace UnityEngine
         }
 
         /// <summary>
+        /// Frees the object; a scene object leaves the scene
+        /// </summary>
+        public static void Destroy(Object obj)
+        {
+            Engine.scene.Remove(obj as GameObject);
+        }
+
+        /// <summary>
         /// The scene's objects, or the scene's components, of that type
         /// </summary>
         public static T[] FindObjectsOfType<T>() where T : Object
@@ -174,7 +182,7 @@ namespace UnityEngine
     {
     }
 
-    public class Material
+    public class Material : Object
     {
         private readonly Dictionary<int, float> floats = new Dictionary<int, float>();
 
@@ -247,6 +255,7 @@ namespace UnityEngine
             this.z = z;
         }
 
+        public static Vector3 zero => new Vector3(0, 0, 0);
         public static Vector3 up => new Vector3(0, 1, 0);
         public static Vector3 down => new Vector3(0, -1, 0);
         public static Vector3 left => new Vector3(-1, 0, 0);
