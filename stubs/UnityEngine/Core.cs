@@ -20,11 +20,10 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Frees the object; a scene object leaves the scene
+        /// Frees an asset such as a material; the stand-in holds no engine memory to free
         /// </summary>
         public static void Destroy(Object obj)
         {
-            Engine.scene.Remove(obj as GameObject);
         }
 
         /// <summary>
