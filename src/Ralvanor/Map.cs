@@ -49,7 +49,7 @@ namespace Ralvanor
         /// </summary>
         public static void showActivatedMapHotspots()
 		  {
-				HotspotManager.enableHotspot("map-bg", true);
+				HotspotManager.enableHotspot(Constants.MAP_BACKGROUND_NAME, true);
 			   // Each stored name is a hotspot object name; its image is the object with the same
 			   // name plus "Sprite".
 			   var mapHotspots = Variables.getMapHotspots();
