@@ -85,9 +85,9 @@ public static class Program
         // The frames, with an inventory item dragged over the button from 5 to 6.9 s
         var watches = new Dictionary<string, Watch>
         {
-            ["2 drag scroll, clicks left/right:"] = new Watch(() => shiftLeft.clicks + "/" + shiftRight.clicks),
-            ["14 light flash, back light / scene lit:"] = new Watch(() => backLight.enabled + "/" + (bgLight.enabled && !nightMask.enabled)),
-            ["15 train jolt, window y, Anna y, volume, scale locked, tadams:"] = new Watch(() =>
+            ["drag scroll, clicks left/right:"] = new Watch(() => shiftLeft.clicks + "/" + shiftRight.clicks),
+            ["light flash, back light / scene lit:"] = new Watch(() => backLight.enabled + "/" + (bgLight.enabled && !nightMask.enabled)),
+            ["train jolt, window y, Anna y, volume, scale locked, tadams:"] = new Watch(() =>
                 $"{train.transform.position.y:0.00} {anna2.transform.position.y:0.00} {insideTrain.volume} {KickStarter.player.lockScale} {trainTadam.plays}"),
         };
         float cloudsAt3 = 0;
@@ -116,41 +116,41 @@ public static class Program
             }
         }
 
-        Console.WriteLine($"1 background scroll: x {cloudsAt3:0.00} at 3 s, {clouds.transform.position.x:0.00} at {Time.time:0.00} s");
+        Console.WriteLine($"background scroll: x {cloudsAt3:0.00} at 3 s, {clouds.transform.position.x:0.00} at {Time.time:0.00} s");
         foreach (var watch in watches)
         {
             Console.WriteLine(watch.Key + watch.Value.log);
         }
-        Console.WriteLine($"16 faulty light: off in {lampOffFrames} of {frames} frames, off now: {!lamp.enabled}");
-        Console.WriteLine($"17 shader: _Glow {neon.material.GetFloat(Shader.PropertyToID("_Glow")):0.00}, animator value {animator._value:0.00}");
+        Console.WriteLine($"faulty light: off in {lampOffFrames} of {frames} frames, off now: {!lamp.enabled}");
+        Console.WriteLine($"shader: _Glow {neon.material.GetFloat(Shader.PropertyToID("_Glow")):0.00}, animator value {animator._value:0.00}");
 
         // The cursor
         Ralvanor.CursorManager.hideCursor();
-        Console.Write($"3 cursor: hidden {Cursor.lockState} visible {Cursor.visible}; ");
+        Console.Write($"cursor: hidden {Cursor.lockState} visible {Cursor.visible}; ");
         Ralvanor.CursorManager.showCursor();
         Console.WriteLine($"shown {Cursor.lockState} visible {Cursor.visible}");
         Ralvanor.CursorManager.switchCursorToPoint();
-        Console.Write($"4 cursor textures: {cursors()}; ");
+        Console.Write($"cursor textures: {cursors()}; ");
         Ralvanor.CursorManager.switchCursorBackToNormal();
         Console.WriteLine($"back {cursors()}");
 
-        Console.WriteLine($"5 tags: Intercom {GameObjectManager.DoesTagExist("Intercom")}, Ghost {GameObjectManager.DoesTagExist("Ghost")}");
+        Console.WriteLine($"tags: Intercom {GameObjectManager.DoesTagExist("Intercom")}, Ghost {GameObjectManager.DoesTagExist("Ghost")}");
         GameObjectManager.displaySpritesByContainer("MapHotspotSprites", "harbour");
-        Console.Write($"7 sprites: harbour shown {stationSprite.enabled}/{harbourSprite.enabled}; ");
+        Console.Write($"sprites: harbour shown {stationSprite.enabled}/{harbourSprite.enabled}; ");
         GameObjectManager.hideSpritesByContainer("MapHotspotSprites");
         Console.WriteLine($"all hidden {stationSprite.enabled}/{harbourSprite.enabled}");
         station.transform.position = new Vector3(4, 2, 7);
         GameObjectManager.turnPositionIntoMarkerPosition(station.gameObject, anna2);
         Vector3 marker = anna2.transform.position;
-        Console.WriteLine($"8 marker: {marker.x} {marker.y} {marker.z}");
+        Console.WriteLine($"marker: {marker.x} {marker.y} {marker.z}");
         GameObjectManager.switchPixelPerfectCamera(false);
-        Console.Write($"9 pixel perfect camera: {pixelPerfect.enabled}, ");
+        Console.Write($"pixel perfect camera: {pixelPerfect.enabled}, ");
         GameObjectManager.switchPixelPerfectCamera(true);
         Console.WriteLine(pixelPerfect.enabled);
 
         // Save, then load
         HotspotManager.disableHotspots();
-        Console.Write($"10 hotspots door/drawer: saved {door.IsOn()}/{drawer.IsOn()}, ");
+        Console.Write($"hotspots door/drawer: saved {door.IsOn()}/{drawer.IsOn()}, ");
         HotspotManager.enableHotspots();
         Console.Write($"loaded {door.IsOn()}/{drawer.IsOn()}, ");
         HotspotManager.clearDisableHotspotList();
@@ -159,22 +159,22 @@ public static class Program
         HotspotManager.enableAnna(false);
         HotspotManager.hideHelp();
         HotspotManager.enableHotspot("Ghost", true);
-        Console.Write($"11 anna {anna.IsOn()}, help {help.IsOn()}; ");
+        Console.Write($"character: anna {anna.IsOn()}, help {help.IsOn()}; ");
         HotspotManager.showAnna();
         Console.WriteLine($"anna shown {anna.IsOn()}");
         HotspotManager.disableGUIHotspots();
-        Console.WriteLine($"12 GUI hotspots: map-bg {mapBackground.IsOn()}, {string.Join(", ", HotspotManager.getGUIHotspots())}");
+        Console.WriteLine($"GUI hotspots: map-bg {mapBackground.IsOn()}, {string.Join(", ", HotspotManager.getGUIHotspots())}");
 
         // The map, with one place found by the ActionLists
         Map.disableMapHotspots();
-        Console.Write($"13 map empty {Map.isEmpty()}; ");
+        Console.Write($"map empty {Map.isEmpty()}; ");
         GlobalVariables.SetStringValue(Constants.MAP_HOTSPOTS, "Station");
         Map.showActivatedMapHotspots();
         Console.WriteLine($"Station found: empty {Map.isEmpty()}, map-bg {mapBackground.IsOn()}, station {station.IsOn()}/{stationSprite.enabled}, harbour {harbour.IsOn()}/{harbourSprite.enabled}");
 
         SceneManager.LoadScene(Constants.SCENE_FLAT_NAME);
-        Console.WriteLine($"6 persisting: GameEngine kept {GameObject.Find("GameEngine") != null}, Door kept {GameObject.Find("Door") != null}, Phone shown {phone.enabled}, Subtitle shown {subtitle.enabled}");
-        Console.WriteLine($"18 default scene: {Constants.getSceneDefault()}");
+        Console.WriteLine($"persisting: GameEngine kept {GameObject.Find("GameEngine") != null}, Door kept {GameObject.Find("Door") != null}, Phone shown {phone.enabled}, Subtitle shown {subtitle.enabled}");
+        Console.WriteLine($"default scene: {Constants.getSceneDefault()}");
     }
 
     private static T add<T>(string name, GameObject parent = null) where T : Component, new()
